@@ -15,7 +15,7 @@ namespace TALVANEX.XH.IgE
         /// <summary>
         /// 检测公式
         /// </summary>
-        public FormulaType mFormulaType = FormulaType.MergeDetect;
+        public FormulaType mFormulaType = FormulaType.TotalIgG4;
         /// <summary>
         /// 检测主表记录编号
         /// </summary>
@@ -126,19 +126,19 @@ namespace TALVANEX.XH.IgE
                 string WhereFilter = "";
                 // Picks treatment records that need this test type and have no result ID for it
                 // yet.
-                if (mFormulaType == FormulaType.MergeDetect)
+                if (mFormulaType == FormulaType.TotalIgG4)
                 {
                     WhereFilter = " NeedTotalIgG4 = 1 and TotalIgG4ID=''";
                 }
                 else
                 {
-                    if (mFormulaType == FormulaType.IgG4Detect)
+                    if (mFormulaType == FormulaType.IgG4)
                     {
                         WhereFilter = " NeedIgG4 = 1 and IgG4ID=''";
                     }
                     else
                     {
-                        if (mFormulaType == FormulaType.IgEDetect)
+                        if (mFormulaType == FormulaType.IgE)
                         {
                             WhereFilter = " NeedIgE = 1 and IgEID=''";
                         }

@@ -118,7 +118,8 @@ namespace TALVANEX.XH.IgE
 
         private void btnSickDetail_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("....");
+            // The well is too small to show its patient ID and dilution, so they are shown here.
+            MessageBox.Show("患者编号：" + txtSickRecID.Text + "\n稀释倍数：" + txtDilutionFactor.Text);
         }
 
         /// <summary>

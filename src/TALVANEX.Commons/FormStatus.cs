@@ -1,0 +1,7 @@
+namespace TALVANEX.Commons
+{
+    public enum FormStatus
+    {
+        AddNew
+    }
+}

@@ -1,0 +1,7 @@
+namespace TALVANEX.Commons
+{
+    public class PrintInfo
+    {
+        public string ReportPageTitle = SysVar.CurrentMenuInfo.strMenuName;
+    }
+}
