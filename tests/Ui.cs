@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TALVANEX.Commons;
+using TALVANEX.DB;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TALVANEX.XH.IgE.Tests
+{
+    /// <summary>
+    /// Drives the forms as a user does: steps run from a timer inside the modal loop the program
+    /// enters, message boxes are answered from a timer, and private controls are reached by name.
+    /// </summary>
+    internal static class Ui
+    {
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>A new database file for this test, and the start's settings.</summary>
+        public static void FreshDatabase()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ige-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            SysVar.UserName = Environment.UserName;
+            Messages.Clear();
+        }
+
+        /// <summary>Calls open (which shows a modal form) and runs inside once the form is up; every form left open is closed.</summary>
+        public static void Modal(Action open, Action inside)
+        {
+            Exception error = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                try { inside(); }
+                catch (Exception ex) { error = ex; }
+                foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList()) form.Close();
+            };
+            timer.Start();
+            open();
+            if (error != null) throw new Exception("step failed", error);
+        }
+
+        /// <summary>Answers the next message box with result, keeping its text in Messages.</summary>
+        public static void Answer(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box == null) return;
+                timer.Stop();
+                Messages.Add(MessageText(box));
+                box.DialogResult = result;
+            };
+            timer.Start();
+        }
+
+        private static string MessageText(Form box)
+        {
+            FieldInfo field = box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(f => f.Name.Contains("text") && f.FieldType == typeof(string));
+            return field == null ? box.Text : (string)field.GetValue(box);
+        }
+
+        /// <summary>Runs SQL with the values as parameters @p0, @p1, …; returns the first value.</summary>
+        public static object Sql(string sql, params object[] values)
+        {
+            using (DBAccess dbcon = new DBAccess(false, false))
+            using (DbCommand command = dbcon.Con.CreateCommand())
+            {
+                command.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    DbParameter parameter = command.CreateParameter();
+                    parameter.ParameterName = "@p" + i;
+                    parameter.Value = values[i];
+                    command.Parameters.Add(parameter);
+                }
+                return command.ExecuteScalar();
+            }
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(object owner, string name)
+        {
+            object item = Get<object>(owner, name);
+            if (item is ToolStripItem) ((ToolStripItem)item).PerformClick();
+            else ((Button)item).PerformClick();
+        }
+    }
+}
