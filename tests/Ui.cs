@@ -31,36 +31,64 @@ namespace TALVANEX.XH.IgE.Tests
             Messages.Clear();
         }
 
-        /// <summary>Calls open (which shows a modal form) and runs inside once the form is up; every form left open is closed.</summary>
+        private static readonly Queue<Func<Form, bool>> Pending = new Queue<Func<Form, bool>>();
+        private static readonly HashSet<Form> Handled = new HashSet<Form>();
+
+        /// <summary>Calls open (which shows a modal form) and runs inside once the form is up, while the
+        /// expected dialogs are answered in order; every form left open is closed.</summary>
         public static void Modal(Action open, Action inside)
         {
             Exception error = null;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            Timer step = new Timer { Interval = 100 };
+            Timer serve = new Timer { Interval = 50 };
+            step.Tick += (s, e) =>
             {
-                timer.Stop();
+                step.Stop();
                 try { inside(); }
                 catch (Exception ex) { error = ex; }
                 foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList()) form.Close();
             };
-            timer.Start();
+            serve.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !Handled.Contains(f));
+                if (Pending.Count > 0 && top != null && Pending.Peek()(top))
+                {
+                    Handled.Add(top);
+                    Pending.Dequeue();
+                }
+            };
+            Pending.Clear();
+            step.Start();
+            serve.Start();
             open();
+            serve.Dispose();
+            step.Dispose();
             if (error != null) throw new Exception("step failed", error);
         }
 
         /// <summary>Answers the next message box with result, keeping its text in Messages.</summary>
         public static void Answer(DialogResult result)
         {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Pending.Enqueue(box =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box == null) return;
-                timer.Stop();
+                if (!box.GetType().Name.Contains("MessageBox")) return false;
                 Messages.Add(MessageText(box));
                 box.DialogResult = result;
-            };
-            timer.Start();
+                return true;
+            });
+        }
+
+        /// <summary>Types the path into the next file dialog and presses its Open button.</summary>
+        public static void ChooseFile(string path)
+        {
+            Pending.Enqueue(dialog =>
+            {
+                if (dialog.GetType().Name != "DialogForm") return false;
+                Label label = dialog.Controls.OfType<Label>().First(l => l.Text == "File name:");
+                dialog.Controls.OfType<ComboBox>().First(c => c.Top == label.Top).Text = Path.GetFullPath(path);
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                return true;
+            });
         }
 
         private static string MessageText(Form box)
