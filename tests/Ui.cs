@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -32,6 +33,7 @@ namespace TALVANEX.XH.IgE.Tests
         }
 
         private static readonly Queue<Func<Form, bool>> Pending = new Queue<Func<Form, bool>>();
+        private static readonly List<Exception> Errors = new List<Exception>();
         private static readonly HashSet<Form> Handled = new HashSet<Form>();
 
         /// <summary>Calls open (which shows a modal form) and runs inside once the form is up, while the
@@ -63,6 +65,8 @@ namespace TALVANEX.XH.IgE.Tests
             open();
             serve.Dispose();
             step.Dispose();
+            if (error == null && Errors.Count > 0) error = Errors[0];
+            Errors.Clear();
             if (error != null) throw new Exception("step failed", error);
         }
 
@@ -89,6 +93,60 @@ namespace TALVANEX.XH.IgE.Tests
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
                 return true;
             });
+        }
+
+        /// <summary>Runs steps on the next form of type T once it is up; on a failure the form is closed.</summary>
+        public static void Within<T>(Action<T> steps) where T : Form
+        {
+            Pending.Enqueue(form =>
+            {
+                if (!(form is T)) return false;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Dispose();
+                    try { steps((T)form); }
+                    catch (Exception ex) { Errors.Add(ex); form.Close(); }
+                };
+                timer.Start();
+                return true;
+            });
+        }
+
+        /// <summary>In the next lookup, keeps its rows in LookUpRows and double-clicks the row holding
+        /// value, or closes the lookup when value is null.</summary>
+        public static void LookUp(string value)
+        {
+            Within<frmLookUp_Cust>(form =>
+            {
+                DataGridView grid = form.Controls.OfType<DataGridView>().Single();
+                LookUpRows = grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue))).ToList();
+                if (value == null)
+                {
+                    form.Close();
+                    return;
+                }
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.FormattedValue, value)));
+                grid.CurrentCell = row.Cells[0];
+                Invoke(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, row.Index));
+            });
+        }
+
+        public static List<string> LookUpRows = new List<string>();
+
+        /// <summary>Presses and releases the mouse in the middle of a grid cell.</summary>
+        public static void ClickCell(DataGridView grid, string column, int row)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Invoke(grid, "OnMouseDown", mouse);
+            Invoke(grid, "OnMouseUp", mouse);
+            Invoke(grid, "OnMouseClick", mouse);
+        }
+
+        public static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == method && m.GetParameters().Length == args.Length && m.GetParameters()[0].ParameterType == args[0].GetType()).Invoke(owner, args);
         }
 
         private static string MessageText(Form box)
