@@ -1028,6 +1028,8 @@ namespace TALVANEX.XH.IgE
             }
             else
                 return;
+            // A new plate gets its RecID from the save above, after the caller passed it.
+            strHdrRecID = mlngRecID.ToString();
             string strSQL = "";
 
 
@@ -1098,7 +1100,7 @@ namespace TALVANEX.XH.IgE
 
         private void btnPreview_Click(object sender, EventArgs e)
         {
-
+            btnPreview.ShowDropDown();
         }
 
         private void 打印面板ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -99,40 +99,31 @@ namespace Microsoft.Reporting.WinForms
 
         public LocalReport LocalReport { get; } = new LocalReport();
 
-        /// <summary>The rows on screen: one column a template field.</summary>
-        public DataTable Rows { get; private set; }
-
         /// <summary>Renders the report; an error is shown in the viewer, as the real one does.</summary>
         public void RefreshReport()
         {
             try
             {
                 XDocument template = LocalReport.LoadTemplate();
-                Rows = new DataTable();
+                DataTable rows = new DataTable();
                 foreach (ReportDataSource source in LocalReport.DataSources)
                 {
                     XElement dataSet = LocalReport.Named(template, "DataSet").FirstOrDefault(e => (string)e.Attribute("Name") == source.Name);
                     if (dataSet == null)
                         throw new LocalProcessingException("The data source '" + source.Name + "' is not declared in the report.");
                     List<string> fields = dataSet.Descendants().Where(e => e.Name.LocalName == "DataField").Select(e => e.Value).ToList();
-                    foreach (string field in fields) Rows.Columns.Add(field);
+                    foreach (string field in fields) rows.Columns.Add(field);
                     foreach (DataRow row in ((DataTable)source.Value).Rows)
-                        Rows.Rows.Add(fields.Select(f => row[f] is DBNull ? "" : Convert.ToString(row[f])).ToArray());
+                        rows.Rows.Add(fields.Select(f => row[f] is DBNull ? "" : Convert.ToString(row[f])).ToArray());
                 }
                 lblParameters.Text = string.Join(Environment.NewLine, LocalReport.Parameters.Select(p => p.Key + ": " + p.Value));
-                dgvRows.DataSource = Rows;
+                dgvRows.DataSource = rows;
             }
             catch (Exception e)
             {
-                Rows = null;
+                dgvRows.DataSource = null;
                 lblParameters.Text = e.Message;
             }
-        }
-
-        /// <summary>What the viewer shows above the rows: the parameters, or the error.</summary>
-        public string Message
-        {
-            get { return lblParameters.Text; }
         }
     }
 }

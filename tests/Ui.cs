@@ -29,6 +29,7 @@ namespace TALVANEX.XH.IgE.Tests
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
             SysVar.UserName = Environment.UserName;
+            SysVar.CurrentMenuInfo.strMenuName = "检测详细信息";
             Messages.Clear();
         }
 
@@ -159,6 +160,13 @@ namespace TALVANEX.XH.IgE.Tests
         public static object Sql(string sql, params object[] values)
         {
             using (DBAccess dbcon = new DBAccess(false, false))
+            {
+                return Sql(dbcon, sql, values);
+            }
+        }
+
+        public static object Sql(DBAccess dbcon, string sql, params object[] values)
+        {
             using (DbCommand command = dbcon.Con.CreateCommand())
             {
                 command.CommandText = sql;
