@@ -81,7 +81,7 @@ namespace TALVANEX.XH.IgE.Tests
             {
                 DataFunctions.DelTemporyTable(dbcon, "#tmpX");
                 dbcon.ExecuteSql("Create Table #tmpX ( RecID int identity(1,1), DetectRecID int not null default 0, Name varchar(10) not null default '' )");
-                dbcon.ExecuteSql("Insert Into #tmpX (DetectRecID) Values (2)");
+                Ui.Sql(dbcon, "Insert Into #tmpX (DetectRecID) Values (@p0)", 2);
                 dbcon.ExecuteSql("Insert Into IgEDetectHdr (DetectID) Values ('#1')");
                 dbcon.ExecuteSql("Insert Into IgEDetectHdr (DetectID) Values ('#2')");
                 dbcon.ExecuteSql("Update #tmpX Set Name=B.DetectID From IgEDetectHdr B Where #tmpX.DetectRecID=B.RecID");
