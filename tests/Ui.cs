@@ -51,13 +51,23 @@ namespace TALVANEX.XH.IgE.Tests
                 catch (Exception ex) { error = ex; }
                 foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList()) form.Close();
             };
+            DateTime waiting = DateTime.Now;
             serve.Tick += (s, e) =>
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !Handled.Contains(f));
-                if (Pending.Count > 0 && top != null && Pending.Peek()(top))
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !Handled.Contains(f) && f.Visible);
+                if (Pending.Count == 0 || top == null) waiting = DateTime.Now;
+                else if (Pending.Peek()(top))
                 {
                     Handled.Add(top);
                     Pending.Dequeue();
+                    waiting = DateTime.Now;
+                }
+                else if (DateTime.Now - waiting > TimeSpan.FromSeconds(20))
+                {
+                    // What was expected never came: fail instead of waiting for ever.
+                    Errors.Add(new TimeoutException("nothing expected \"" + top.Text + "\""));
+                    Pending.Clear();
+                    top.Close();
                 }
             };
             Pending.Clear();
@@ -118,6 +128,7 @@ namespace TALVANEX.XH.IgE.Tests
         /// value, or closes the lookup when value is null.</summary>
         public static void LookUp(string value)
         {
+            LookUpRows = new List<string>();
             Within<frmLookUp_Cust>(form =>
             {
                 DataGridView grid = form.Controls.OfType<DataGridView>().Single();
@@ -139,6 +150,7 @@ namespace TALVANEX.XH.IgE.Tests
         public static void ClickCell(DataGridView grid, string column, int row)
         {
             Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            if (cell.IsEmpty) throw new InvalidOperationException("the cell is not on screen");
             MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
             Invoke(grid, "OnMouseDown", mouse);
             Invoke(grid, "OnMouseUp", mouse);
