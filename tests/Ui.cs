@@ -54,23 +54,26 @@ namespace TALVANEX.XH.IgE.Tests
             DateTime waiting = DateTime.Now;
             serve.Tick += (s, e) =>
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => !Handled.Contains(f) && f.Visible);
-                if (Pending.Count == 0 || top == null) waiting = DateTime.Now;
-                else if (Pending.Peek()(top))
+                List<Form> shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                Form top = shown.LastOrDefault(f => !Handled.Contains(f));
+                bool stuck = top != null && top != shown[0];
+                if (Pending.Count > 0 && top != null && Pending.Peek()(top))
                 {
                     Handled.Add(top);
                     Pending.Dequeue();
-                    waiting = DateTime.Now;
+                    stuck = false;
                 }
+                if (!stuck) waiting = DateTime.Now;
                 else if (DateTime.Now - waiting > TimeSpan.FromSeconds(20))
                 {
-                    // What was expected never came: fail instead of waiting for ever.
-                    Errors.Add(new TimeoutException("nothing expected \"" + top.Text + "\""));
+                    // A dialog nobody answers would wait for ever: close it and fail.
+                    Errors.Add(new TimeoutException("no answer for \"" + MessageText(top) + "\""));
                     Pending.Clear();
                     top.Close();
                 }
             };
             Pending.Clear();
+            Errors.Clear();
             step.Start();
             serve.Start();
             open();
