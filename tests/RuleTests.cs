@@ -39,7 +39,9 @@ namespace TALVANEX.XH.IgE.Tests
             string formula = "kept";
             double r = 9;
             Assert.False(DataFunctions.GetLineFormula(new ArrayList { new PointF(1f, 2f) }, ref formula, ref r));
-            Assert.False(DataFunctions.GetLineFormula(new ArrayList { new PointF(1f, 2f), new PointF(1f, 4f) }, ref formula, ref r));
+            ArrayList oneOd = new ArrayList();
+            for (int i = 0; i < 9; i++) oneOd.Add(new PointF(2.5694f, i));
+            Assert.False(DataFunctions.GetLineFormula(oneOd, ref formula, ref r));
             Assert.Equal("kept", formula);
             Assert.Equal(0, DataFunctions.GetCalValueFromFormula(1.5, ""));
         }

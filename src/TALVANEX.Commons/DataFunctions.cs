@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using TALVANEX.DB;
 
@@ -36,6 +37,8 @@ namespace TALVANEX.Commons
         public static bool GetLineFormula(ArrayList arrPoint, ref string strFormula, ref double dblR)
         {
             int n = arrPoint.Count;
+            // Compared directly: the sums below leave a rounding residue when every OD is the same.
+            if (n < 2 || arrPoint.Cast<PointF>().All(p => p.X == ((PointF)arrPoint[0]).X)) return false;
             double sumX = 0, sumY = 0, sumXX = 0, sumYY = 0, sumXY = 0;
             foreach (PointF point in arrPoint)
             {
@@ -48,7 +51,6 @@ namespace TALVANEX.Commons
             double sxx = sumXX - sumX * sumX / n;
             double syy = sumYY - sumY * sumY / n;
             double sxy = sumXY - sumX * sumY / n;
-            if (n < 2 || sxx <= 0) return false;
             double a = sxy / sxx;
             double b = (sumY - a * sumX) / n;
             strFormula = "y=" + a.ToString("0.######", CultureInfo.InvariantCulture) + "x" + (b < 0 ? "-" : "+") + Math.Abs(b).ToString("0.######", CultureInfo.InvariantCulture);
