@@ -91,7 +91,6 @@ namespace Microsoft.Office.Interop.Excel
             {
                 object value = row <= mRows.Count && column <= mRows[row - 1].Length ? mRows[row - 1][column - 1] : null;
                 if (value is DateTime) value = ((DateTime)value).ToOADate();
-                else if (value is bool || value is int || value is long) value = Convert.ToDouble(value);
                 return new Range(mRows, value is DBNull ? null : value);
             }
         }
