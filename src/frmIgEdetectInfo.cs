@@ -691,6 +691,7 @@ namespace TALVANEX.XH.IgE
         {
             this.MinimumSize = this.Size;    //设置自动缩放时的最小界面尺寸，初始化能自动大小
             this.Text = SysVar.CurrentMenuInfo.strMenuName;
+            foreach (Control well in tlpDetail.Controls) well.Enabled = true; // under Mono, ShowDialog switches off the wells ShowData built before it
 
         }
 

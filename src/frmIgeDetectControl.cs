@@ -132,11 +132,12 @@ namespace TALVANEX.XH.IgE
         }
 
         /// <summary>
-        /// Wired only to the form itself, not to its child controls.
+        /// Wired to the form itself, which also raises MouseLeave when the pointer moves onto the
+        /// button, its child: the button hides only once the pointer is outside the well.
         /// </summary>
         private void frmIgeDetectControl_MouseLeave(object sender, EventArgs e)
         {
-            btnSickDetail.Visible = false;            
+            if (!ClientRectangle.Contains(PointToClient(Cursor.Position))) btnSickDetail.Visible = false;
         }      
     }
 }

@@ -118,6 +118,7 @@ namespace TALVANEX.XH.IgE.Tests
                 Assert.Equal("Dr. Li", Ui.Get<TextBox>(form, "txtCheckName").Text);
                 Assert.Equal("8", Ui.Get<TextBox>(form, "txtRow").Text);
                 Assert.Equal("S-42", Well(form, 7, 11).txtSickRecID.Text);
+                Assert.True(Well(form, 0, 0).Enabled);
                 Assert.True(Ui.Get<ToolStripButton>(form, "btnSave").Visible);
             });
             Ui.Sql("update IgEDetectHdr set Posted=1 where RecID=@p0", recId);
@@ -149,15 +150,23 @@ namespace TALVANEX.XH.IgE.Tests
         {
             Open(0, FormulaType.TotalIgG4, form =>
             {
+                Ui.Get<TextBox>(form, "txtCol").Text = "1"; // a well wide enough to show the button
                 Ui.Answer(DialogResult.Yes);
                 Ui.Click(form, "btnSetCheckPanel");
                 frmIgeDetectControl well = Well(form, 0, 0);
                 well.txtSickRecID.Text = "S-7";
                 well.txtDilutionFactor.Text = "50";
-                typeof(Control).GetMethod("OnMouseHover", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(well, new object[] { EventArgs.Empty });
+                Button button = Ui.Get<Button>(well, "btnSickDetail");
+                Ui.Invoke(well, "OnMouseHover", EventArgs.Empty);
+                Cursor.Position = button.PointToScreen(new System.Drawing.Point(2, 2));
+                Ui.Invoke(well, "OnMouseLeave", EventArgs.Empty);
+                Assert.True(button.Visible);
                 Ui.Answer(DialogResult.OK);
                 Ui.Click(well, "btnSickDetail");
                 Assert.Equal("患者编号：S-7\n稀释倍数：50", Ui.Messages.Last());
+                Cursor.Position = well.PointToScreen(new System.Drawing.Point(-5, -5));
+                Ui.Invoke(well, "OnMouseLeave", EventArgs.Empty);
+                Assert.False(button.Visible);
             });
         }
     }
