@@ -9,11 +9,6 @@ namespace TALVANEX.XH.IgE.Tests
     /// <summary>The curve fit the jobs rest on.</summary>
     public class RuleTests
     {
-        public RuleTests()
-        {
-            Ui.FreshDatabase();
-        }
-
         [Fact]
         public void LineFitGivesFormulaAndCorrelation()
         {
