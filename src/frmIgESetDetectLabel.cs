@@ -168,8 +168,8 @@ namespace TALVANEX.XH.IgE
         private void dgvSet_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Only patients of type IgE are offered; if the lookup is cancelled, the row is left
-            // unchanged.
-            if (e.ColumnIndex == colSickName.Index)
+            // unchanged. A locked (posted) column offers no lookup.
+            if (e.ColumnIndex == colSickName.Index && !dgvSet.Columns[colSickName.Name].ReadOnly)
             {
                 string strQuery = "select RecID,SickRecID as 患者编号,SickName as 姓名, Sex as 性别 from mSickPerson Where Type='IgE' ";
                 frmLookUp_Cust fLookUp = new frmLookUp_Cust(mdbcon, strQuery, "患者选择", "", "SickRecID");
@@ -184,9 +184,10 @@ namespace TALVANEX.XH.IgE
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // Commits the cell still in edit mode so its value is included in the save.
+            // Commits the cell still in edit mode so its value is included in the save. A posted
+            // plate's wells are not written.
             dgvSet.EndEdit();
-            if (UpdateSickToIgEDetectdetail() == true)
+            if (Postedalready || UpdateSickToIgEDetectdetail() == true)
             {
                 Close();
             }
@@ -220,10 +221,11 @@ namespace TALVANEX.XH.IgE
                     return true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure returns false, and the form stays open with the user's entries
-                // intact.
+                // Any failure is shown and returns false, and the form stays open with the user's
+                // entries intact.
+                MessageBox.Show(ex.Message, SysVar.WarnTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }//End UpdateSickToIgEDetectdetail

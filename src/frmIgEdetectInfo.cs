@@ -182,8 +182,11 @@ namespace TALVANEX.XH.IgE
             // MFromType is read again for each test below, and each read is a database query.
             if (MFromType == FormType.AddNew)
             {
-                txtCheckName.Text = SysVar.UserName;
-                SetDetectID();
+                if (mlngRecID <= 0) // a saved plate keeps its stored detect ID and checker
+                {
+                    txtCheckName.Text = SysVar.UserName;
+                    SetDetectID();
+                }
                 grpSize.Enabled = true;
                 btnSetCheckPanel.Visible = true;
                 btnExcel.Visible = true;
@@ -397,8 +400,12 @@ namespace TALVANEX.XH.IgE
           
 
 
-                InittlpDetail();
-                AddControlToPanel();
+                // A plate saved before its size was confirmed gets its grid when the size is set.
+                if (mFromType != FormType.AddNew)
+                {
+                    InittlpDetail();
+                    AddControlToPanel();
+                }
             }
         }
         /// <summary>
@@ -538,7 +545,11 @@ namespace TALVANEX.XH.IgE
 
             ArrayList listODValue = new ArrayList();
             this.Cursor = Cursors.WaitCursor;   // 光标设置为沙漏状
-            if (!ImportDataFromExcel(ref listODValue)) return;
+            if (!ImportDataFromExcel(ref listODValue))
+            {
+                this.Cursor = Cursors.Default;
+                return;
+            }
             // The header is saved before the values reach the grid. The curve is then refitted
             // from any wells already ticked as standards.
             if (Update())
@@ -711,7 +722,7 @@ namespace TALVANEX.XH.IgE
         {
             // Always reads rows 1-8 and columns 1-12 of the first sheet, whatever plate size is
             // set, and stores zero-based positions. An empty cell has a null Value2, so ToString
-            // throws and the whole import returns false.
+            // throws and the whole import is refused with a warning and returns false.
             string strPath = "";
             Settings Settings = Settings.Default;
             if (Settings.InitExcelPath != "")
@@ -760,7 +771,14 @@ namespace TALVANEX.XH.IgE
             }
             catch (Exception)
             {
+                btnExcel.Enabled = true;
+                MessageBox.Show("EXCEL文件的检测数据不完整，导入失败。", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
+            }
+            finally
+            {
+                xlBook.Close(false);
+                xlApp.Quit();
             }
             return true;
         }
@@ -806,8 +824,8 @@ namespace TALVANEX.XH.IgE
 
         /// <summary>
         /// Header, curve and details are saved before the history, so the history gets the
-        /// recalculated concentrations. Posted=1 is written last. After that, MFromType reads as
-        /// Finish whenever the plate reopens.
+        /// recalculated concentrations. Posted=1 is written last, and only once the history is
+        /// written. After that, MFromType reads as Finish whenever the plate reopens.
         /// </summary>
         private void btnPosted_Click(object sender, EventArgs e)
         {
@@ -818,7 +836,7 @@ namespace TALVANEX.XH.IgE
                 {
                     UpdateStandardFormula();
                     UpdateAllDetail();
-                    UpdateToHistory();
+                    if (!UpdateToHistory()) return;
                     string strSQl = "";
                     strSQl = @"Update IgEDetectHdr Set Posted=1 Where RecID='" + mlngRecID + "' ";
                     mdbcon.ExecuteSql(strSQl);
@@ -833,8 +851,8 @@ namespace TALVANEX.XH.IgE
         /// in the columns for the current formula type. In the template, {0} is the value column,
         /// {1} the value, {2} the need flag, {3} the label column and {4} the label. Only rows with
         /// the need flag at 1 and an empty or zero value are touched, so an existing result is
-        /// kept. Any other formula type returns false at the first well. Errors also return false
-        /// instead of throwing.
+        /// kept. Any other formula type returns false at the first well. Errors are shown and also
+        /// return false instead of throwing.
         /// </summary>
         private bool UpdateToHistory()
         {
@@ -878,9 +896,9 @@ namespace TALVANEX.XH.IgE
                 }
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, SysVar.WarnTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally

@@ -48,6 +48,7 @@ namespace TALVANEX.XH.IgE
             this.lblID.Text = "ID";
             this.lblID.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.lblID.MouseHover += new System.EventHandler(this.frmIgeDetectControl_MouseHover);
+            this.lblID.MouseLeave += new System.EventHandler(this.frmIgeDetectControl_MouseLeave);
             // 
             // lblODValue
             // 
@@ -79,6 +80,7 @@ namespace TALVANEX.XH.IgE
             this.chkIsStandardFormula.UseVisualStyleBackColor = true;
             this.chkIsStandardFormula.CheckedChanged += new System.EventHandler(this.chkIsStandardFormula_CheckedChanged);
             this.chkIsStandardFormula.MouseHover += new System.EventHandler(this.frmIgeDetectControl_MouseHover);
+            this.chkIsStandardFormula.MouseLeave += new System.EventHandler(this.frmIgeDetectControl_MouseLeave);
             // 
             // lblSickName
             // 
@@ -98,6 +100,7 @@ namespace TALVANEX.XH.IgE
             this.txtDetectLabel.Size = new System.Drawing.Size(72, 14);
             this.txtDetectLabel.TabIndex = 5;
             this.txtDetectLabel.MouseHover += new System.EventHandler(this.frmIgeDetectControl_MouseHover);
+            this.txtDetectLabel.MouseLeave += new System.EventHandler(this.frmIgeDetectControl_MouseLeave);
             // 
             // txtSickRecID
             // 
@@ -134,6 +137,7 @@ namespace TALVANEX.XH.IgE
             this.txtCalValue.Size = new System.Drawing.Size(72, 14);
             this.txtCalValue.TabIndex = 11;
             this.txtCalValue.MouseHover += new System.EventHandler(this.frmIgeDetectControl_MouseHover);
+            this.txtCalValue.MouseLeave += new System.EventHandler(this.frmIgeDetectControl_MouseLeave);
             // 
             // txtRecID
             // 

@@ -133,7 +133,9 @@ namespace TALVANEX.XH.IgE
 
         /// <summary>
         /// Wired to the form itself, which also raises MouseLeave when the pointer moves onto the
-        /// button, its child: the button hides only once the pointer is outside the well.
+        /// button, its child, and to the children that show the button, since the pointer may
+        /// leave the well straight from one of them: the button hides only once the pointer is
+        /// outside the well.
         /// </summary>
         private void frmIgeDetectControl_MouseLeave(object sender, EventArgs e)
         {

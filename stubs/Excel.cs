@@ -12,6 +12,11 @@ namespace Microsoft.Office.Interop.Excel
     public class Application
     {
         public Workbooks Workbooks { get; } = new Workbooks();
+
+        /// <summary>Nothing runs to be quit: each workbook was read whole and its file closed on Open.</summary>
+        public void Quit()
+        {
+        }
     }
 
     public class Workbooks
@@ -46,6 +51,10 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public Sheets Sheets { get; private set; }
+
+        public void Close(object SaveChanges)
+        {
+        }
     }
 
     public class Sheets

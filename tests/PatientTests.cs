@@ -84,19 +84,25 @@ namespace TALVANEX.XH.IgE.Tests
         }
 
         [Fact]
-        public void PostedPlateLocksTheDialogsColumns()
+        public void PostedPlateLocksTheDialogsColumnsAndSavesNoWell()
         {
             long recId = PlateTests.SavedPlate(FormulaType.TotalIgG4);
             Ui.Sql("update IgEDetectHdr set Posted=1 where RecID=@p0", recId);
+            Ui.Sql("insert into IgETreatHistory (SickRecID,NeedTotalIgG4) values (@p0,1)", "P1");
             PlateTests.Open(recId, FormulaType.TotalIgG4, form =>
             {
                 Ui.Within<frmIgESetDetectLabel>(dialog =>
                 {
                     Assert.True(new[] { "colSickName", "colSickRecID", "colLabelID", "colDilutionFactor" }.All(c => Grid(dialog).Columns[c].ReadOnly));
-                    dialog.Close();
+                    Ui.LookUp("P2");
+                    Ui.ClickCell(Grid(dialog), "colSickName", 3);
+                    Assert.Empty(Ui.LookUpRows);
+                    Ui.Click(dialog, "btnSave");
+                    Assert.False(dialog.Visible);
                 });
                 Ui.Click(form, "btnSelPerson");
             });
+            Assert.Equal(0L, Convert.ToInt64(Ui.Sql("select count(*) from IgEDetectDetail where SickPersonID!=''")));
         }
 
         [Theory]

@@ -128,6 +128,19 @@ namespace TALVANEX.XH.IgE.Tests
                 Assert.False(Ui.Get<TextBox>(form, "txtDetectID").Enabled);
                 Assert.False(Ui.Get<ToolStripButton>(form, "btnExcel").Visible);
             });
+            Open(0, FormulaType.TotalIgG4, form =>
+            {
+                Ui.Get<TextBox>(form, "txtCheckName").Text = "Dr. Wu";
+                Ui.Answer(DialogResult.OK);
+                Ui.Click(form, "btnSave"); // before the plate's size is set
+            });
+            Open(recId + 1, FormulaType.TotalIgG4, form =>
+            {
+                Assert.Equal(Today + "002", Ui.Get<TextBox>(form, "txtDetectID").Text);
+                Assert.Equal("Dr. Wu", Ui.Get<TextBox>(form, "txtCheckName").Text);
+                ResultTests.Import(form, "plate.xlsx");
+                Assert.Equal(96, Ui.Get<TableLayoutPanel>(form, "tlpDetail").Controls.Count);
+            });
         }
 
         [Fact]

@@ -66,7 +66,12 @@ namespace TALVANEX.XH.IgE.Tests
         {
             PlateTests.Open(0, FormulaType.TotalIgG4, form =>
             {
-                Import(form, file);
+                Ui.Answer(DialogResult.Yes);
+                Ui.ChooseFile("data/" + file);
+                Ui.Answer(DialogResult.OK);
+                Ui.Click(form, "btnExcel");
+                Assert.Equal("EXCEL文件的检测数据不完整，导入失败。", Ui.Messages.Last());
+                Assert.True(Ui.Get<ToolStripButton>(form, "btnExcel").Enabled);
                 Assert.Equal("", PlateTests.Well(form, 0, 0).txtODValue.Text);
                 Assert.Equal(0L, Convert.ToInt64(Ui.Sql("select count(*) from IgEDetectHdr")));
             });
@@ -93,7 +98,7 @@ namespace TALVANEX.XH.IgE.Tests
         }
 
         [Fact]
-        public void PostRefusesAPlateWithoutCurve()
+        public void PostRefusesAPlateWithoutCurveOrWhoseHistoryFails()
         {
             PlateTests.Open(0, FormulaType.TotalIgG4, form =>
             {
@@ -101,6 +106,14 @@ namespace TALVANEX.XH.IgE.Tests
                 Ui.Answer(DialogResult.OK);
                 Ui.Click(form, "btnPosted");
                 Assert.Equal("特异性IgG4标准曲线不能为空！", Ui.Messages[1]);
+                Assert.True(form.Visible);
+
+                FitCurve(form);
+                Ui.Sql("drop table IgETreatHistory");
+                Ui.Answer(DialogResult.Yes);
+                Ui.Answer(DialogResult.OK);
+                Ui.Click(form, "btnPosted");
+                Assert.NotEqual("审核成功！", Ui.Messages.Last());
                 Assert.True(form.Visible);
             });
             Assert.Equal(0L, Convert.ToInt64(Ui.Sql("select Posted from IgEDetectHdr")));
