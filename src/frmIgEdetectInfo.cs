@@ -331,8 +331,7 @@ namespace TALVANEX.XH.IgE
                 for (int colSeqNo = 0; colSeqNo < col; colSeqNo++)
                 {
 
-                    Control control = (Control)tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo);
-                    frmIgeDetectControl tmpCtl = control as frmIgeDetectControl;
+                    frmIgeDetectControl tmpCtl = tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo) as frmIgeDetectControl;
                     ExcelODValue ODValue = new ExcelODValue();
                     ODValue.Col = colSeqNo.ToString();
                     ODValue.Row = rowSeqNo.ToString();
@@ -424,8 +423,7 @@ namespace TALVANEX.XH.IgE
             {
                 row = CvtFunc.ToInt(dr["Rows"]);
                 col = CvtFunc.ToInt(dr["Cols"]);
-                Control control = (Control)tlpDetail.GetControlFromPosition(col, row);
-                frmIgeDetectControl ctrl = control as frmIgeDetectControl;
+                frmIgeDetectControl ctrl = tlpDetail.GetControlFromPosition(col, row) as frmIgeDetectControl;
 
                 ctrl.txtCalValue.Text = CvtFunc.ToString(dr["CalValue"]);
                 // OD comes back formatted to five decimals.
@@ -579,8 +577,7 @@ namespace TALVANEX.XH.IgE
             {
                 for (int colSeqNo = 0; colSeqNo <= tlpDetail.ColumnCount - 1; colSeqNo++)
                 {
-                    Control control = (Control)tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo);
-                    frmIgeDetectControl tmpCtl = control as frmIgeDetectControl;
+                    frmIgeDetectControl tmpCtl = tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo) as frmIgeDetectControl;
                     if (tmpCtl.chkIsStandardFormula.Checked)
                         arrPoint.Add(new PointF(CvtFunc.ToFloat(tmpCtl.txtODValue.Text), CvtFunc.ToFloat(tmpCtl.txtCalValue.Text)));
                 }
@@ -647,8 +644,7 @@ namespace TALVANEX.XH.IgE
             {
                 for (int colSeqNo = 0; colSeqNo < col; colSeqNo++)
                 {
-                    Control control = (Control)tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo);
-                    frmIgeDetectControl fctl = control as frmIgeDetectControl;
+                    frmIgeDetectControl fctl = tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo) as frmIgeDetectControl;
                     if (fctl != null)
                     {
                         fctl.chkIsStandardFormula.Visible = true;
@@ -685,8 +681,7 @@ namespace TALVANEX.XH.IgE
             {
                 for (int colSeqNo = 0; colSeqNo < col; colSeqNo++)
                 {
-                    Control control = (Control)tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo);
-                    frmIgeDetectControl fctl = control as frmIgeDetectControl;
+                    frmIgeDetectControl fctl = tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo) as frmIgeDetectControl;
                     if (fctl != null)
                     {
                         fctl.chkIsStandardFormula.Visible = false;
@@ -743,7 +738,6 @@ namespace TALVANEX.XH.IgE
             Settings.InitExcelPath = Path.GetDirectoryName(strPath);
             var xlApp = new Microsoft.Office.Interop.Excel.Application();
             var workBooks = xlApp.Workbooks;
-            workBooks = xlApp.Workbooks;
             Microsoft.Office.Interop.Excel._Workbook xlBook = workBooks.Open(strPath);
             // Excel collections start at 1, so Sheets[1] is the first sheet.
             Microsoft.Office.Interop.Excel.Worksheet xlSheet = xlBook.Sheets[1];
@@ -866,23 +860,22 @@ namespace TALVANEX.XH.IgE
                     for (int colSeqNo = 0; colSeqNo < col; colSeqNo++)
                     {
 
-                        Control control = (Control)tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo);
-                        frmIgeDetectControl tmpCtl = control as frmIgeDetectControl;
+                        frmIgeDetectControl tmpCtl = tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo) as frmIgeDetectControl;
                         if (tmpCtl != null)
                         {
                             string strSQL = "update IgETreatHistory Set {0}={1},{3}='{4}' Where {2}=1 and ({0}='' or {0}=0) and SickRecID='" + SqlText(tmpCtl.txtSickRecID.Text) + "' ";
                             if (mFormulaType == FormulaType.TotalIgG4)
                             {
-                                strSQL = string.Format(strSQL, "TotalIgG4Value", CvtFunc.ToDouble(tmpCtl.txtCalValue.Text), "NeedTotalIgG4", "TotalIgG4ID", SqlText(CvtFunc.ToString(tmpCtl.txtDetectLabel.Text)));
+                                strSQL = string.Format(strSQL, "TotalIgG4Value", CvtFunc.ToDouble(tmpCtl.txtCalValue.Text), "NeedTotalIgG4", "TotalIgG4ID", SqlText(tmpCtl.txtDetectLabel.Text));
                             }
                             else if (mFormulaType == FormulaType.IgE)
                             {
-                                strSQL = string.Format(strSQL, "IgEValue", CvtFunc.ToDouble(tmpCtl.txtCalValue.Text), "NeedIgE", "IgEID", SqlText(CvtFunc.ToString(tmpCtl.txtDetectLabel.Text)));
+                                strSQL = string.Format(strSQL, "IgEValue", CvtFunc.ToDouble(tmpCtl.txtCalValue.Text), "NeedIgE", "IgEID", SqlText(tmpCtl.txtDetectLabel.Text));
 
                             }
                             else if (mFormulaType == FormulaType.IgG4)
                             {
-                                strSQL = string.Format(strSQL, "IgG4Value", CvtFunc.ToDouble(tmpCtl.txtCalValue.Text), "NeedIgG4", "IgG4ID", SqlText(CvtFunc.ToString(tmpCtl.txtDetectLabel.Text)));
+                                strSQL = string.Format(strSQL, "IgG4Value", CvtFunc.ToDouble(tmpCtl.txtCalValue.Text), "NeedIgG4", "IgG4ID", SqlText(tmpCtl.txtDetectLabel.Text));
                             }
                             else
                             {
@@ -1008,8 +1001,7 @@ namespace TALVANEX.XH.IgE
                 for (int colSeqNo = 0; colSeqNo < col; colSeqNo++)
                 {
 
-                    Control control = (Control)tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo);
-                    frmIgeDetectControl frmcontrol = control as frmIgeDetectControl;
+                    frmIgeDetectControl frmcontrol = tlpDetail.GetControlFromPosition(colSeqNo, rowSeqNo) as frmIgeDetectControl;
                     if (frmcontrol != null)
                     {
                         UpdateDetail(frmcontrol, rowSeqNo, colSeqNo);
