@@ -66,7 +66,7 @@ namespace TALVANEX.XH.IgE
         private bool mBlnAlreadyLoad = false;
         private bool mblnPosted = false;
         DBAccess mdbcon = new DBAccess(false, false);
-        private FormType mFromType = FormType.AddNew;//设置模版
+        private FormType mFormType = FormType.AddNew;//设置模版
         private FormulaType mFormulaType = FormulaType.TotalIgG4;
         private System.ComponentModel.IContainer components = null;
 
@@ -80,7 +80,7 @@ namespace TALVANEX.XH.IgE
         /// was last assigned. Otherwise, or if the query throws, the stored field is returned.
         /// Assigning reruns InitControl, so each assignment also rebuilds the toolbar state.
         /// </summary>
-        private FormType MFromType//设置模版
+        private FormType MFormType//设置模版
         {
             # region == Get ==
             get
@@ -94,11 +94,11 @@ namespace TALVANEX.XH.IgE
                     {
                         return FormType.Finish;
                     }
-                    return mFromType;
+                    return mFormType;
                 }
                 catch (Exception)
                 {
-                    return mFromType;
+                    return mFormType;
                 }
                 finally
                 {
@@ -112,7 +112,7 @@ namespace TALVANEX.XH.IgE
             #region == Set ==
             set
             {
-                mFromType = value;
+                mFormType = value;
                 InitControl();
             }
             #endregion
@@ -163,7 +163,7 @@ namespace TALVANEX.XH.IgE
         }
         /// <summary>
         /// Hides every optional button first, then shows only what the current state allows. The
-        /// result therefore depends on MFromType alone, not on the previous call.
+        /// result therefore depends on MFormType alone, not on the previous call.
         /// </summary>
         private void InitControl()//设置模版
         {
@@ -179,8 +179,8 @@ namespace TALVANEX.XH.IgE
             btnExcel.Visible = true;//显示按钮
             btnPreview.Visible = true;
 
-            // MFromType is read again for each test below, and each read is a database query.
-            if (MFromType == FormType.AddNew)
+            // MFormType is read again for each test below, and each read is a database query.
+            if (MFormType == FormType.AddNew)
             {
                 if (mlngRecID <= 0) // a saved plate keeps its stored detect ID and checker
                 {
@@ -192,12 +192,12 @@ namespace TALVANEX.XH.IgE
                 btnExcel.Visible = true;
             }
 
-            if (MFromType == FormType.SetGrid)
+            if (MFormType == FormType.SetGrid)
             {
                 btnSelPerson.Visible = true;
 
             }
-            else if (MFromType == FormType.InputFromExcel)
+            else if (MFormType == FormType.InputFromExcel)
             {
                 btnSelPerson.Visible = true;
                 btnSelectFormulaFromDB.Visible = true;
@@ -209,11 +209,11 @@ namespace TALVANEX.XH.IgE
                     btnPosted.Visible = true;
                 }
             }
-            else if (MFromType == FormType.WithFormula)
+            else if (MFormType == FormType.WithFormula)
             {
                 btnPosted.Enabled = true;
             }
-            else if (MFromType == FormType.Finish)
+            else if (MFormType == FormType.Finish)
             {
                 btnExcel.Visible = false;
                 txtDetectID.Enabled = false;
@@ -237,29 +237,29 @@ namespace TALVANEX.XH.IgE
         private void SetDetectID()
         {
             string maxDetectID = DataFunctions.GetFieldValue("IgEDetectHdr", "max(DetectID) as SickID ", " 1=1 ");
-            string DetctID = string.Empty;
+            string DetectID = string.Empty;
             int Seq = 0;
             if (maxDetectID == "")
             {
-                DetctID = DateTime.Now.Date.Year.ToString() + DateTime.Now.Date.Month.ToString().PadLeft(2, '0') + DateTime.Now.Date.Day.ToString().PadLeft(2, '0') + "001";
-                txtDetectID.Text = DetctID;
+                DetectID = DateTime.Now.Date.Year.ToString() + DateTime.Now.Date.Month.ToString().PadLeft(2, '0') + DateTime.Now.Date.Day.ToString().PadLeft(2, '0') + "001";
+                txtDetectID.Text = DetectID;
             }
             else
             {
                 // A non-empty max must be at least 11 characters long, or Substring throws.
-                DetctID = maxDetectID.Substring(0, 8);
+                DetectID = maxDetectID.Substring(0, 8);
                 string strDateTime = DateTime.Now.Date.Year.ToString() + DateTime.Now.Date.Month.ToString().PadLeft(2, '0') + DateTime.Now.Date.Day.ToString().PadLeft(2, '0');
-                if (DetctID == strDateTime)
+                if (DetectID == strDateTime)
                 {
                     Seq = CvtFunc.ToInt(maxDetectID.Substring(8, 3));
                     Seq++;
-                    txtDetectID.Text = DetctID + CvtFunc.ToString(Seq).PadLeft(3, '0');
+                    txtDetectID.Text = DetectID + CvtFunc.ToString(Seq).PadLeft(3, '0');
 
                 }
                 else
                 {
-                    DetctID = DateTime.Now.Date.Year.ToString() + DateTime.Now.Date.Month.ToString().PadLeft(2, '0') + DateTime.Now.Date.Day.ToString().PadLeft(2, '0') + "001";
-                    txtDetectID.Text = DetctID;
+                    DetectID = DateTime.Now.Date.Year.ToString() + DateTime.Now.Date.Month.ToString().PadLeft(2, '0') + DateTime.Now.Date.Day.ToString().PadLeft(2, '0') + "001";
+                    txtDetectID.Text = DetectID;
                 }
             }
         }
@@ -395,12 +395,12 @@ namespace TALVANEX.XH.IgE
 
 
                 // This assignment also runs InitControl.
-                MFromType = (FormType)CvtFunc.ToInt(row["DetectStatus"]);
+                MFormType = (FormType)CvtFunc.ToInt(row["DetectStatus"]);
           
 
 
                 // A plate saved before its size was confirmed gets its grid when the size is set.
-                if (mFromType != FormType.AddNew)
+                if (mFormType != FormType.AddNew)
                 {
                     InittlpDetail();
                     AddControlToPanel();
@@ -452,7 +452,7 @@ namespace TALVANEX.XH.IgE
                               Values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}')";
                     // string.Format writes mFormulaType by enum name, while DetectStatus is
                     // written as the enum number.
-                    strSQL = string.Format(strSQL, SqlText(txtDetectID.Text), SqlText(txtCheckName.Text), dtpDate.Value, (int)MFromType, CvtFunc.ToLong(txtStandardFormulaRecID.Text), BaseFunctions.SpecialCharDeal(txtStandardFormula.Text),
+                    strSQL = string.Format(strSQL, SqlText(txtDetectID.Text), SqlText(txtCheckName.Text), dtpDate.Value, (int)MFormType, CvtFunc.ToLong(txtStandardFormulaRecID.Text), BaseFunctions.SpecialCharDeal(txtStandardFormula.Text),
                                                          CvtFunc.ToDouble(txtParaR.Text), BaseFunctions.SpecialCharDeal(txtRemark.Text), mFormulaType, CvtFunc.ToInt(txtRow.Text), CvtFunc.ToInt(txtCol.Text));
                     strSQL += ";Select @@identity";
                     mlngRecID = CvtFunc.ToLong(dbcon.GetObjectValue(strSQL));
@@ -472,7 +472,7 @@ namespace TALVANEX.XH.IgE
                                                                 ,DetectStatus='{10}'                
                                                                 Where RecID='{11}'";
                     strSQL = string.Format(strSQL, SqlText(txtDetectID.Text), SqlText(txtCheckName.Text), dtpDate.Value, CvtFunc.ToLong(txtStandardFormulaRecID.Text), BaseFunctions.SpecialCharDeal(txtStandardFormula.Text), CvtFunc.ToDouble(txtParaR.Text),
-                                                        BaseFunctions.SpecialCharDeal(txtRemark.Text), mFormulaType, CvtFunc.ToInt(txtRow.Text), CvtFunc.ToInt(txtCol.Text), (int)MFromType, mlngRecID);
+                                                        BaseFunctions.SpecialCharDeal(txtRemark.Text), mFormulaType, CvtFunc.ToInt(txtRow.Text), CvtFunc.ToInt(txtCol.Text), (int)MFormType, mlngRecID);
                     dbcon.ExecuteSql(strSQL);
                 }
 
@@ -485,7 +485,7 @@ namespace TALVANEX.XH.IgE
 
             return true;
         }
-        private bool VaildCheckStandardFormula()
+        private bool ValidCheckStandardFormula()
         {
             if (txtStandardFormula.Text == "")
             {
@@ -512,7 +512,7 @@ namespace TALVANEX.XH.IgE
         /// </summary>
         private void UpdateStandardFormula()
         {
-            if (!VaildCheckStandardFormula()) return;
+            if (!ValidCheckStandardFormula()) return;
             string strSQL = "select count(*) from IgEStandardFormula where RecID='" + SqlText(txtStandardFormulaRecID.Text) + "'";
             if (CvtFunc.ToInt(mdbcon.GetValue(strSQL)) <= 0)
             {
@@ -559,7 +559,7 @@ namespace TALVANEX.XH.IgE
             // From here on, ImportODValue and AddControlToPanel return at once, so a later import
             // leaves the grid as it is.
             mBlnAlreadyLoad = true;
-            MFromType = FormType.InputFromExcel;
+            MFormType = FormType.InputFromExcel;
             this.Cursor = Cursors.Default;
 
         }
@@ -794,8 +794,8 @@ namespace TALVANEX.XH.IgE
                 }
             }
             // FormulaType is compared by enum name, the same way it is written.
-            string strDetctedSql = "SELECT RecID,StandardFormula as 曲线方程,ParaR as 方差, Remark as 备注,GenerateDate as 产生日期 FROM IgEStandardFormula where FormulaType='" + mFormulaType + "'";
-            frmLookUp_Cust showForm = new frmLookUp_Cust(mdbcon, strDetctedSql, "患者选择", "", "SickRecID");
+            string strDetectedSql = "SELECT RecID,StandardFormula as 曲线方程,ParaR as 方差, Remark as 备注,GenerateDate as 产生日期 FROM IgEStandardFormula where FormulaType='" + mFormulaType + "'";
+            frmLookUp_Cust showForm = new frmLookUp_Cust(mdbcon, strDetectedSql, "患者选择", "", "SickRecID");
             showForm.ShowDialog();
             if (showForm.HaveReturnValue)
             {
@@ -803,8 +803,8 @@ namespace TALVANEX.XH.IgE
                 txtParaR.Text = showForm.GetReturnValue("ParaR");
                 txtStandardFormulaRecID.Text = showForm.GetReturnValue("RecID");
 
-                strDetctedSql = "Update IgEDetectDetail Set IsStandardFormula=0 where IsStandardFormula=1 and HdrRecID='" + mlngRecID + "'";
-                mdbcon.ExecuteSql(strDetctedSql);
+                strDetectedSql = "Update IgEDetectDetail Set IsStandardFormula=0 where IsStandardFormula=1 and HdrRecID='" + mlngRecID + "'";
+                mdbcon.ExecuteSql(strDetectedSql);
                 ShowDetailInfo();
                 if (Update())
                 {
@@ -819,11 +819,11 @@ namespace TALVANEX.XH.IgE
         /// <summary>
         /// Header, curve and details are saved before the history, so the history gets the
         /// recalculated concentrations. Posted=1 is written last, and only once the history is
-        /// written. After that, MFromType reads as Finish whenever the plate reopens.
+        /// written. After that, MFormType reads as Finish whenever the plate reopens.
         /// </summary>
         private void btnPosted_Click(object sender, EventArgs e)
         {
-            if (!VaildCheckStandardFormula()) return;
+            if (!ValidCheckStandardFormula()) return;
             if (MessageBox.Show("您确定 审核并提交此检测结果?", "提交检测结果", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 if (Update())
@@ -1022,7 +1022,7 @@ namespace TALVANEX.XH.IgE
                 InittlpDetail();
                 AddControlToPanel();
                 InitControl();
-                MFromType = FormType.SetGrid;
+                MFormType = FormType.SetGrid;
             }
         }
 
@@ -1074,8 +1074,8 @@ namespace TALVANEX.XH.IgE
             dbcon.ExecuteSql(strSQL);
             // Rows is zero-based, so a max of 7 gives 8 print rows. The header is copied once per
             // print row.
-            int rasize = CvtFunc.ToInt(dbcon.GetValue("select max(Rows) From IgEDetectDetail where HdrRecID='" + strHdrRecID + "'")) + 1;
-            for (int RowSeqNo = 1; RowSeqNo <= rasize; RowSeqNo++)
+            int printRows = CvtFunc.ToInt(dbcon.GetValue("select max(Rows) From IgEDetectDetail where HdrRecID='" + strHdrRecID + "'")) + 1;
+            for (int RowSeqNo = 1; RowSeqNo <= printRows; RowSeqNo++)
             {
                 string strRowSeqNo = BaseFunctions.SetCharRow(RowSeqNo.ToString());
                 strSQL = @"Insert Into #tmpDetectInfo (RowSeqNo,DetectRecID,DetectID,CheckName,CheckDate,StandardFormula,ParaR,Remark)
