@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TALVANEX.XH.IgE.Tests
 {
-    /// <summary>The plate's jobs, run through frmIgEdetectInfo as the start opens it.</summary>
+    /// <summary>A plate and its wells (frmIgEdetectInfo), opened as the start opens it.</summary>
     public class PlateTests
     {
         private static readonly string Today = DateTime.Now.ToString("yyyyMMdd");

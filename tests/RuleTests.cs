@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TALVANEX.XH.IgE.Tests
 {
-    /// <summary>The curve fit the jobs rest on.</summary>
+    /// <summary>The line fit behind the standard curve.</summary>
     public class RuleTests
     {
         [Fact]
